@@ -30,17 +30,41 @@ public class ComponentTests : BunitContext
     {
         double? value = null;
         int inputs = 0, changes = 0;
-        var cut = Render<DoubleInput>(p => p
-            .Add(x => x.ValueChanged, v => value = v)
-            .Add(x => x.OnInput, () => inputs++)
-            .Add(x => x.OnChange, () => changes++));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR"); // a decimal comma culture; a number input still sends "1.5"
+        try
+        {
+            var cut = Render<DoubleInput>(p => p
+                .Add(x => x.ValueChanged, v => value = v)
+                .Add(x => x.OnInput, () => inputs++)
+                .Add(x => x.OnChange, () => changes++));
 
-        cut.Find("input").Input("1.5");
-        Assert.Equal(1.5, value);
-        Assert.Equal((1, 0), (inputs, changes));
+            cut.Find("input").Input("1.5");
+            Assert.Equal(1.5, value);
+            Assert.Equal("1.5", cut.Find("input").GetAttribute("value"));
+            Assert.Equal((1, 0), (inputs, changes));
 
-        cut.Find("input").Change("1.5");
-        Assert.Equal(1, changes);
+            cut.Find("input").Change("1.5");
+            Assert.Equal(1, changes);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
+    public void SelectInput_gives_null_for_the_option_whose_item_value_is_null()
+    {
+        int? value = 1;
+        var cut = Render<SelectInput<int?>>(p => p
+            .Add(x => x.Value, value)
+            .Add(x => x.Datas, new List<SelectInput<int?>.SelectInputItem> { new() { Value = null, Affichage = "(none)" }, new() { Value = 1, Affichage = "One" } })
+            .Add(x => x.ValueChanged, v => value = v));
+
+        Assert.Equal("", cut.Find("option").GetAttribute("value"));
+        cut.Find("select").Change("");
+        Assert.Null(value);
     }
 
     [Fact]

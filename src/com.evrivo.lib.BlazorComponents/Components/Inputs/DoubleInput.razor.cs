@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
@@ -45,7 +46,7 @@ public class DoubleInput : ComponentBase
     private async Task OnInputEvent(ChangeEventArgs args)
     {
 
-        if (double.TryParse(args.Value as string, out var longValue))
+        if (double.TryParse(args.Value as string, NumberStyles.Float, CultureInfo.InvariantCulture, out var longValue))
         {
             this.Value = longValue;
             await ValueChanged.InvokeAsync(longValue);
@@ -78,7 +79,7 @@ public class DoubleInput : ComponentBase
         builder.OpenElement(0, "input");
         builder.AddAttribute(1, "type", "number");
         builder.AddAttribute(2, "class", InputClass + " " + (ReadOnly ? "disabled" : ""));
-        builder.AddAttribute(3, "value", (object?)Value);
+        builder.AddAttribute(3, "value", Value?.ToString(CultureInfo.InvariantCulture));
         builder.AddAttribute(4, "placeholder", Placeholder);
         builder.AddAttribute(5, "oninput", new Func<ChangeEventArgs, Task>(async args => await OnInputEvent(args)));
         builder.AddAttribute(6, "onchange", new Func<Task>(async () => await OnValueChanged()));

@@ -31,7 +31,7 @@ public class SelectInput<T> : ComponentBase
 
     async Task OnValueChanged(ChangeEventArgs args)
     {
-        Value = Datas.First(item => item.Value?.ToString() == args.Value as string).Value;
+        Value = Datas.First(item => (item.Value?.ToString() ?? "") == args.Value as string).Value;
 
         await ValueChanged.InvokeAsync(Value);
 
@@ -50,7 +50,7 @@ public class SelectInput<T> : ComponentBase
         foreach (var item in Datas)
         {
             builder.OpenElement(5, "option");
-            builder.AddAttribute(6, "value", item.Value?.ToString());
+            builder.AddAttribute(6, "value", item.Value?.ToString() ?? "");
             builder.AddAttribute(7, "selected", Equals(item.Value, Value));
             builder.AddContent(8, item.Affichage);
             builder.CloseElement();
