@@ -29,11 +29,11 @@ namespace com.evrivo.lib.BlazorComponents.Components
         /// <summary>
         /// Gets or sets the class.
         /// </summary>
-        [Parameter] public string Class { get => _stytleClass; set => _stytleClass = value; }
+        [Parameter] public string Class { get => _styleClass; set => _styleClass = value; }
         /// <summary>
         /// The class
         /// </summary>
-        string _stytleClass = "";
+        string _styleClass = "";
 
         /// <summary>
         /// Gets or sets the style.

@@ -8,7 +8,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 namespace com.evrivo.lib.BlazorComponents.Components.Inputs;
 
 /// <summary>
-/// Classe d'utilitaire de saisi de nombre re(l
+/// Classe d'utilitaire de saisi de nombre réel
 /// </summary>
 public class DoubleInput : ComponentBase
 {
@@ -46,10 +46,10 @@ public class DoubleInput : ComponentBase
     private async Task OnInputEvent(ChangeEventArgs args)
     {
 
-        if (double.TryParse(args.Value as string, NumberStyles.Float, CultureInfo.InvariantCulture, out var longValue))
+        if (double.TryParse(args.Value as string, NumberStyles.Float, CultureInfo.InvariantCulture, out var doubleValue))
         {
-            this.Value = longValue;
-            await ValueChanged.InvokeAsync(longValue);
+            this.Value = doubleValue;
+            await ValueChanged.InvokeAsync(doubleValue);
         }
         else
         {

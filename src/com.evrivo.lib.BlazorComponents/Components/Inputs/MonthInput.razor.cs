@@ -17,7 +17,7 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             set
             {
                 _year = value;
-                SetValut();
+                SetValue();
             }
         }
         int month
@@ -26,11 +26,11 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             set
             {
                 _month = value;
-                SetValut();
+                SetValue();
             }
         }
 
-        void SetValut()
+        void SetValue()
         {
             Value = new DateTime(_year, _month, 1);
         }
