@@ -37,7 +37,7 @@ public class IconMenu : ComponentBase
             builder.CloseElement();
         }
         builder.OpenComponent<ContextMenu>(7);
-        builder.AddAttribute(8, "Content", (IEnumerable<ContextMenu.ContextMenuContent>)MenuItems);
+        builder.AddAttribute(8, "Content", MenuItems);
         builder.AddComponentReferenceCapture(9, menu => ContextMenuItem = (ContextMenu)menu);
         builder.CloseComponent();
         builder.CloseElement();

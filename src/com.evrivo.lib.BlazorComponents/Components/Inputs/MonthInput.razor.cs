@@ -76,13 +76,12 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             get => new DateTime(year, month, 1);
             set
             {
-                var value2 = value;
-                _year = value2.Year;
-                _month = value2.Month;
+                _year = value.Year;
+                _month = value.Month;
                 
             }
         }
-        [Parameter] public Microsoft.AspNetCore.Components.EventCallback<DateTime> ValueChanged { get; set; }
+        [Parameter] public EventCallback<DateTime> ValueChanged { get; set; }
         [Parameter] public bool Disabled { get; set; }
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -93,9 +92,9 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             builder.OpenComponent<SelectInput<int>>(2);
             builder.AddAttribute(3, "Disabled", Disabled);
             builder.AddAttribute(4, "SelectClass", "select_monthInput");
-            builder.AddAttribute(5, "Datas", (IEnumerable<SelectInput<int>.SelectInputItem>)months);
+            builder.AddAttribute(5, "Datas", months);
             builder.AddAttribute(6, "OnChangeAsync", new SelectInput<int>.OnChangeMethodAsync(() => ValueChanged.InvokeAsync(Value)));
-            builder.AddAttribute(7, "Value", (object)month);
+            builder.AddAttribute(7, "Value", month);
             builder.AddAttribute(8, "ValueChanged", EventCallback.Factory.Create<int>(this, selectedMonth => { month = selectedMonth; }));
             builder.CloseComponent();
             builder.AddMarkupContent(9, "\n    ");
@@ -103,9 +102,9 @@ namespace com.evrivo.lib.BlazorComponents.Components.Inputs
             builder.OpenComponent<SelectInput<int>>(10);
             builder.AddAttribute(11, "Disabled", Disabled);
             builder.AddAttribute(12, "SelectClass", "select_monthInput");
-            builder.AddAttribute(13, "Datas", (IEnumerable<SelectInput<int>.SelectInputItem>)years);
+            builder.AddAttribute(13, "Datas", years);
             builder.AddAttribute(14, "OnChangeAsync", new SelectInput<int>.OnChangeMethodAsync(() => ValueChanged.InvokeAsync(Value)));
-            builder.AddAttribute(15, "Value", (object)year);
+            builder.AddAttribute(15, "Value", year);
             builder.AddAttribute(16, "ValueChanged", EventCallback.Factory.Create<int>(this, selectedYear => { year = selectedYear; }));
             builder.CloseComponent();
 
